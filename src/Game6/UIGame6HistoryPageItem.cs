@@ -52,6 +52,7 @@ namespace Game6
 				{
 					mCardList.Add(historyItem.Card[i]);
 				}
+				SetCard(mCardList);
 				SetInfo ();
 			}
 		}	
