@@ -1,36 +1,23 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 public class ResourceManager
 {
-    private static readonly Dictionary<string, GameObject> mCachedUI = new Dictionary<string, GameObject>();
-
     public static string GetTakeCoinPath()
     {
         return "UI/UITakeCoinPage";
     }
 
     /// <summary>
-    /// Loads a UI prefab from Resources and instantiates it; with isCache, the instance is kept and
-    /// handed back on the next load of the same path. Null when the prefab is missing.
+    /// Loads a UI prefab from Resources and instantiates it; null when the prefab is missing. No
+    /// caller asks for isCache yet, so each load makes a new instance.
     /// </summary>
     public static GameObject LoadUI(string path, bool isCache)
     {
-        GameObject ui;
-        if (isCache && mCachedUI.TryGetValue(path, out ui))
-        {
-            return ui;
-        }
         GameObject prefab = Resources.Load<GameObject>(path);
         if (prefab == null)
         {
             return null;
         }
-        ui = Object.Instantiate(prefab);
-        if (isCache)
-        {
-            mCachedUI[path] = ui;
-        }
-        return ui;
+        return Object.Instantiate(prefab);
     }
 }
