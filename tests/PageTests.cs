@@ -72,6 +72,8 @@ public class PageTests
         Assert.Equal(27 * 14f, Scene.Get<RectTransform>(row, "Player").sizeDelta.x);
         row.SetHistoryItem(new UIGame6HistoryPage.HistoryItem { Card = new int[] { 7, 8 } });
         Assert.StartsWith("Card0[card7] Card1[card8] Player=", Scene.Show(row));
+        row.SetHistoryItem_2(new UIGame6HistoryPage.HistoryItem { Card = new int[] { 1, 2, 3 } });
+        Assert.StartsWith("Card0[card1] Card1[card2] Card2[card3] Player=", Scene.Show(row));
         string shown = Scene.Show(row);
         row.SetHistoryItem(new UIGame6HistoryPage.HistoryItem());
         Assert.Equal(shown, Scene.Show(row));

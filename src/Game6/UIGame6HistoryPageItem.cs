@@ -88,6 +88,7 @@ namespace Game6
 				for (i = 0; i < historyItem.Card.Length; i += 1) {
 					this.mCardList.Add(historyItem.Card[i]);
 				}
+				this.SetCard(this.mCardList);
 				this.SetInfo();
 			}
 		}
