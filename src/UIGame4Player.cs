@@ -60,16 +60,7 @@ public class UIGame4Player : MonoBehaviour
     /// </summary>
     public bool GetCurrentIsWatchMode()
     {
-        bool result;
-        if (this.mUIGame4PlayerPokerWatch != this.mUIGame4PlayerPokerGame)
-        {
-            result = true;
-        }
-        else
-        {
-            result = false;
-        }
-        return result;
+        return this.mUIGame4PlayerPokerWatch != this.mUIGame4PlayerPokerGame;
     }
 
     public void SetPlayerModel(PlayerMode mode, bool visible)
@@ -314,17 +305,15 @@ public class UIGame4Player : MonoBehaviour
     /// is none. With open cleared, it stops the animation on both panels whatever the mode, and
     /// always returns null.
     /// </summary>
-    public DG.Tweening.Tween PlayChipFlyTween(bool open, Transform parentTrans, bool isAnchorPos = false)
+    public Tween PlayChipFlyTween(bool open, Transform parentTrans, bool isAnchorPos = false)
     {
-        DG.Tweening.Tween result;
         if (open)
         {
             if (this.mMode == PlayerMode.enPlayerMode_Game)
             {
                 if (this.mUIGame4PlayerPokerGame != null)
                 {
-                    result = this.mUIGame4PlayerPokerGame.PlayerShowChipAnim(true, parentTrans, isAnchorPos);
-                    return result;
+                    return this.mUIGame4PlayerPokerGame.PlayerShowChipAnim(true, parentTrans, isAnchorPos);
                 }
             }
             else
@@ -333,8 +322,7 @@ public class UIGame4Player : MonoBehaviour
                 {
                     if (this.mUIGame4PlayerPokerWatch != null)
                     {
-                        result = this.mUIGame4PlayerPokerWatch.PlayerShowChipAnim(true, parentTrans, isAnchorPos);
-                        return result;
+                        return this.mUIGame4PlayerPokerWatch.PlayerShowChipAnim(true, parentTrans, isAnchorPos);
                     }
                 }
             }
@@ -352,8 +340,7 @@ public class UIGame4Player : MonoBehaviour
                 this.mUIGame4PlayerPokerWatch.PlayerShowChipAnim(false, null, false);
             }
         }
-        result = null;
-        return result;
+        return null;
     }
 
     private void OnDestroy()
@@ -654,12 +641,7 @@ public class UIGame4Player : MonoBehaviour
     /// </summary>
     public bool IsActivePlaying()
     {
-        bool result = false;
-        if (base.gameObject.activeSelf && this.mIsPlaying)
-        {
-            result = true;
-        }
-        return result;
+        return base.gameObject.activeSelf && this.mIsPlaying;
     }
 
     public bool IsAutoPlay()
@@ -854,13 +836,11 @@ public class UIGame4Player : MonoBehaviour
 
     public UIGame4SendCardAnimation GetCardTransform()
     {
-        UIGame4SendCardAnimation result;
         if (this.mMode == PlayerMode.enPlayerMode_Game)
         {
             if (this.mUIGame4PlayerPokerGame != null)
             {
-                result = this.mUIGame4PlayerPokerGame.GetSendCard();
-                return result;
+                return this.mUIGame4PlayerPokerGame.GetSendCard();
             }
         }
         else
@@ -869,13 +849,11 @@ public class UIGame4Player : MonoBehaviour
             {
                 if (this.mUIGame4PlayerPokerWatch != null)
                 {
-                    result = this.mUIGame4PlayerPokerWatch.GetSendCard();
-                    return result;
+                    return this.mUIGame4PlayerPokerWatch.GetSendCard();
                 }
             }
         }
-        result = null;
-        return result;
+        return null;
     }
 
     public void ResetSendCard()
