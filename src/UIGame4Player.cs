@@ -362,11 +362,11 @@ public class UIGame4Player : MonoBehaviour
     {
         if (this.mInviteButton != null)
         {
-            this.mInviteButton.onClick.AddListener(new UnityEngine.Events.UnityAction(this.OnInviteFriend));
+            this.mInviteButton.onClick.AddListener(this.OnInviteFriend);
         }
         if (this.mSitdownButton != null)
         {
-            this.mSitdownButton.onClick.AddListener(new UnityEngine.Events.UnityAction(this.OnClickSitdown));
+            this.mSitdownButton.onClick.AddListener(this.OnClickSitdown);
         }
     }
 
@@ -376,11 +376,11 @@ public class UIGame4Player : MonoBehaviour
         {
             // A new delegate built from the same instance method compares equal to the one added
             // in OnEnable, so RemoveListener still finds and removes it.
-            this.mInviteButton.onClick.RemoveListener(new UnityEngine.Events.UnityAction(this.OnInviteFriend));
+            this.mInviteButton.onClick.RemoveListener(this.OnInviteFriend);
         }
         if (this.mSitdownButton != null)
         {
-            this.mSitdownButton.onClick.RemoveListener(new UnityEngine.Events.UnityAction(this.OnClickSitdown));
+            this.mSitdownButton.onClick.RemoveListener(this.OnClickSitdown);
         }
     }
 
