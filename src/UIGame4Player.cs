@@ -175,13 +175,13 @@ public class UIGame4Player : MonoBehaviour
         }
     }
 
-    public void PlayerCom(CmpPlayer cmpPlayer, int[] mCards)
+    public void PlayerCom(CmpPlayer cmpPlayer, int[] cards)
     {
         if (this.mMode == PlayerMode.enPlayerMode_Game)
         {
             if (this.mUIGame4PlayerPokerGame != null)
             {
-                this.mUIGame4PlayerPokerGame.PlayerCom(cmpPlayer, mCards);
+                this.mUIGame4PlayerPokerGame.PlayerCom(cmpPlayer, cards);
             }
         }
         else
@@ -190,7 +190,7 @@ public class UIGame4Player : MonoBehaviour
             {
                 if (this.mUIGame4PlayerPokerWatch != null)
                 {
-                    this.mUIGame4PlayerPokerWatch.PlayerCom(cmpPlayer, mCards);
+                    this.mUIGame4PlayerPokerWatch.PlayerCom(cmpPlayer, cards);
                 }
             }
         }
@@ -472,19 +472,19 @@ public class UIGame4Player : MonoBehaviour
     {
         // The start-up chip flies only when neither poker panel is active. This covers bets
         // arriving while the seat shows no poker panel.
-        bool flag = true;
+        bool showStartUpChip = true;
         if (this.mUIGame4PlayerPokerGame != null && this.mUIGame4PlayerPokerGame.gameObject.activeSelf)
         {
-            flag = false;
+            showStartUpChip = false;
         }
         if (this.mUIGame4PlayerPokerWatch != null)
         {
             if (this.mUIGame4PlayerPokerWatch.gameObject.activeSelf)
             {
-                flag = false;
+                showStartUpChip = false;
             }
         }
-        if (flag && chip > 0L)
+        if (showStartUpChip && chip > 0L)
         {
             this.mPlayerStartUpChip.PlayTurnChip(ShowFlyEnd.FOLD, chip, false);
         }
@@ -1033,15 +1033,15 @@ public class UIGame4Player : MonoBehaviour
             // Coins are read again here, after the minimum check, and passed to the buy-in page as
             // the upper bound available to take.
             long coin = LMMonoSingleton<LoginManager>.GetInstance().GetUserData().coin;
-            GameObject gameObject = ResourceManager.LoadUI(ResourceManager.GetTakeCoinPath(), false);
+            GameObject takeCoinObj = ResourceManager.LoadUI(ResourceManager.GetTakeCoinPath(), false);
             // If the take-coin page does not load, or has no UITakeCoinPage component, the click
             // does nothing beyond the sound.
-            if (gameObject != null)
+            if (takeCoinObj != null)
             {
-                UITakeCoinPage component = gameObject.GetComponent<UITakeCoinPage>();
-                if (component != null)
+                UITakeCoinPage takeCoinPage = takeCoinObj.GetComponent<UITakeCoinPage>();
+                if (takeCoinPage != null)
                 {
-                    component.Init(coin, fixRoomTexasInfo.minGold, fixRoomTexasInfo.maxGold, roomEnterInfo.gameid, this.mRoomID, 1, this.mChairID, true, 0L);
+                    takeCoinPage.Init(coin, fixRoomTexasInfo.minGold, fixRoomTexasInfo.maxGold, roomEnterInfo.gameid, this.mRoomID, 1, this.mChairID, true, 0L);
                 }
             }
         }

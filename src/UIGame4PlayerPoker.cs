@@ -258,9 +258,9 @@ public class UIGame4PlayerPoker : MonoBehaviour
         this.mSendCard.ClearCard();
     }
 
-    public void PlayerCom(CmpPlayer cmpPlayer, int[] mCards)
+    public void PlayerCom(CmpPlayer cmpPlayer, int[] cards)
     {
-        this.ShowCards(mCards, true);
+        this.ShowCards(cards, true);
         this.ShowCardType(cmpPlayer.cardType, cmpPlayer.cardValue);
         if (cmpPlayer.isWin)
         {
