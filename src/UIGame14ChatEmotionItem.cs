@@ -21,25 +21,25 @@ public class UIGame14ChatEmotionItem : MonoBehaviour {
     void Start () {
 	
 	}
-    public void SetSprite(ChatEmojItem item,Sprite[] mSprite)
+    public void SetSprite(ChatEmojItem item,Sprite[] sprites)
     {
-        string mName = item.mEmojName;
-        Sprite mChipSprite = null;
+        string emojName = item.mEmojName;
+        Sprite emojSprite = null;
 
-        for (int i = 0; i < mSprite.Length; i++)
+        for (int i = 0; i < sprites.Length; i++)
         {
             // Matching is by exact sprite name; the first match wins. With no match the image
             // keeps its previous sprite, but mSpriteName still changes.
-            if (mSprite[i].name == mName)
+            if (sprites[i].name == emojName)
             {
-                mChipSprite = mSprite[i];
+                emojSprite = sprites[i];
                 break;
             }
         }
-        mSpriteName = mName;
-        if (mChipSprite != null)
+        mSpriteName = emojName;
+        if (emojSprite != null)
         {
-            mIconImage.sprite = mChipSprite;
+            mIconImage.sprite = emojSprite;
         }
     }
     void onClickItem()
@@ -52,24 +52,24 @@ public class UIGame14ChatEmotionItem : MonoBehaviour {
     }
 
     #region 属性函数
-    public void UpdateView(ChatEmojItem item, Sprite[] mSprite)
+    public void UpdateView(ChatEmojItem item, Sprite[] sprites)
     {
 
-        string mName = item.mEmojName;
-        Sprite mChipSprite = null;
+        string emojName = item.mEmojName;
+        Sprite emojSprite = null;
 
-        for (int i = 0; i < mSprite.Length; i++)
+        for (int i = 0; i < sprites.Length; i++)
         {
-            if (mSprite[i].name == mName)
+            if (sprites[i].name == emojName)
             {
-                mChipSprite = mSprite[i];
+                emojSprite = sprites[i];
                 break;
             }
         }
-        mSpriteName = mName;
-        if (mChipSprite != null)
+        mSpriteName = emojName;
+        if (emojSprite != null)
         {
-            mIconImage.sprite = mChipSprite;
+            mIconImage.sprite = emojSprite;
         }
     }
     #endregion
