@@ -84,8 +84,7 @@ namespace Game6
 		public void SetHistoryItem_2(UIGame6HistoryPage.HistoryItem historyItem) {
 			this.mCardList = new List<int>();
 			if (historyItem.Card != null) {
-				int i;
-				for (i = 0; i < historyItem.Card.Length; i += 1) {
+				for (int i = 0; i < historyItem.Card.Length; i++) {
 					this.mCardList.Add(historyItem.Card[i]);
 				}
 				this.SetCard(this.mCardList);
